@@ -1,0 +1,11 @@
+namespace SoldeTia.Bff.Model.Response;
+
+using System.Collections.Generic;
+
+/// <summary>The static spotlight swimlane.</summary>
+public class SpotlightSwimlaneContractData
+{
+    public string Title { get; set; }
+
+    public List<FeaturedTilesContractData> Tiles { get; set; }
+}

@@ -1,0 +1,9 @@
+namespace SoldeTia.Bff.Model.Response;
+
+/// <summary>A training plan as listed.</summary>
+public class TrainingPlanContractData
+{
+    public int Id { get; set; }
+
+    public string Name { get; set; }
+}
