@@ -53,7 +53,7 @@ public class BffTrainingPlansClient : IBffTrainingPlansClient
 
         if (!string.IsNullOrWhiteSpace(hoursPerWeek))
         {
-            operation .WithQuery(HoursPerWeekQueryParamName, hoursPerWeek);
+            operation.WithQuery(HoursPerWeekQueryParamName, hoursPerWeek);
         }
 
         return await client.ExecuteAsync<List<TrainingPlanContractData>>(operation).ConfigureAwait(false);
