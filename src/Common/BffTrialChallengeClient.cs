@@ -33,8 +33,7 @@ public class BffTrialChallengeClient : IBffTrialChallengeClient
     public async Task SetTaskCompletedAsync(string taskId, CancellationToken ct = default)
     {
         // taskId is formatted into the path as given, with no null or empty check.
-        var taskCompletedEndpoint = string.Format(TaskCompletedEndpoint, taskId);
-        var operation = client.CreatePostOperation(options.BffUrlHost, taskCompletedEndpoint, ct);
+        var operation = client.CreatePostOperation(options.BffUrlHost, string.Format(TaskCompletedEndpoint, taskId), ct);
 
         await client.ExecuteAsync(operation);
     }
