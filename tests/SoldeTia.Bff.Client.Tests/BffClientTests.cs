@@ -8,7 +8,7 @@ using System.Text.Json.Serialization;
 using SoldeTia.Bff.Model.Requests;
 using Xunit;
 
-/// <summary>Each job through BffClient as a caller creates it, then the rules the jobs rest on.</summary>
+/// <summary>Each call through BffClient as a caller creates it, then the rules the calls rest on.</summary>
 public class BffClientTests
 {
     private const string Host = "http://bff.test";
